@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+using WebApiClient;
+using WebApiClient.Attributes;
+using WebApiClient.Extensions.NewtonsoftJson;
+using Newtonsoft.Json;
+
+using Galvito.Api.Common.Response;
+using Galvito.Api.Common.Request;
+
+
+namespace Galvito.Api.Common.Modules.Design
+{
+    /// <summary>
+    /// BOM
+    /// </summary>
+    public class BomEx : Bom
+    {
+        /// <summary>
+        /// Versions of this BOM. Bom.id names a single version, and each entry here carries its own
+        /// id and version.
+        /// </summary>
+        public List<BomDetail> items { get; set; }
+    }
+}

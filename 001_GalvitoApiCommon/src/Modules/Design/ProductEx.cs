@@ -1,0 +1,26 @@
+using System.ComponentModel.DataAnnotations;
+
+using WebApiClient;
+using WebApiClient.Attributes;
+using WebApiClient.Extensions.NewtonsoftJson;
+using Newtonsoft.Json;
+
+using Galvito.Api.Common.Response;
+using Galvito.Api.Common.Request;
+
+
+namespace Galvito.Api.Common.Modules.Design
+{
+    /// <summary>
+    /// Product plus the detail of the BOM version it uses; bomDetailEx is null when none is
+    /// attached.
+    /// </summary>
+    public class ProductEx : ProductPo
+    {
+        /// <summary>
+        /// BOM 详情
+        /// </summary>
+        public BomDetail bomDetailEx { get; set; }
+    }
+
+}

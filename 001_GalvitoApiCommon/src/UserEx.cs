@@ -1,0 +1,9 @@
+namespace Galvito.Api.Common
+{
+    /// <summary>
+    /// Currently adds nothing to UserPo.
+    /// </summary>
+    public class UserEx : UserPo
+    {
+    }
+}
