@@ -362,7 +362,7 @@ namespace Galvito.Import
 
                         // The order-number row is split at its first underscore into two grid
                         // rows. For example "A100_Widget" gives a code row "A100", and the name
-                        // row keeps the text from the underscore onward. If there is no
+                        // row keeps the text after the underscore, "Widget". If there is no
                         // underscore, IndexOf returns -1, Substring throws, and the load is
                         // aborted through the catch in LoadExcelData.
                         if (objss[0].ToString() == Const.orderNumber)
@@ -374,7 +374,7 @@ namespace Galvito.Import
                             objss2[1] = objss[1].ToString().Substring(0, objss[1].ToString().IndexOf("_"));
                             this.dataGridView2.Rows.Add(objss2);
                             objss[0] = "物料名称";
-                            objss[1] = objss[1].ToString().Substring(objss[1].ToString().IndexOf("_")).Trim();
+                            objss[1] = objss[1].ToString().Substring(objss[1].ToString().IndexOf("_") + 1).Trim();
                         }
                         else if (objss[0].ToString() == Const.productCode)
                         {

@@ -1,5 +1,4 @@
 using Galvito.Api.Common.Modules.Basic;
-using Galvito.Api.Common.Modules.Commom;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Net.Http;

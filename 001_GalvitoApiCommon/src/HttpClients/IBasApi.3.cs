@@ -13,7 +13,7 @@ namespace Galvito.Api.Common.HttpClients
     /// up after one second.
     /// </summary>
     [LogerFilter]
-    public interface IBasApi : IHttpApi
+    public partial interface IBasApi : IHttpApi
     {
         #region 用户
 
@@ -48,22 +48,6 @@ namespace Galvito.Api.Common.HttpClients
         [Cache(10000)]
         [HttpPost("/so/login")]
         ITask<string> PostLogin(string username, string password);
-
-        /// <summary>
-        /// 上传用户文档
-        /// </summary>
-        [Timeout(10000)]
-        [HttpPost("/api/user/{id}/docs")]
-        ITask<Rsp<List<UploadDoc>>> UploadUserFileAsync([Required]int id, [MulitpartText][Required] int userid, MulitpartFile file);
-
-        /// <summary>
-        /// The empty route means the full request address comes from the uri argument; response
-        /// bodies are not traced because they are file contents.
-        /// </summary>
-        [Timeout(10000)]
-        [HttpGet()]
-        [TraceFilter(TraceResponse = false)]
-        ITask<HttpResponseFile> DownloadFileAsync([Required][Uri] string uri);
 
         #endregion 用户
     }

@@ -262,6 +262,7 @@ namespace Galvito.Api.Common.HttpClients
         /// <summary>
         /// 获取指定单个产品的bom列表
         /// </summary>
+        /// <param name="id">产品id</param>
         /// <param name="pn">页数</param>
         /// <param name="ps">每页数据条数</param>
         /// <param name="sf">排序字段</param>
@@ -270,6 +271,7 @@ namespace Galvito.Api.Common.HttpClients
         /// <param name="type">分页类型: 列表-list,树形-tree</param>
         [HttpGet("/trc/api/bom/detail/{id}"), Timeout(10000)]
         Task<Rsp<PageInfo<Bom>>> GetProductBomDetailPageAsync(
+            [Required] int id,
             string pn = null,
             string ps = null,
             string search = null,

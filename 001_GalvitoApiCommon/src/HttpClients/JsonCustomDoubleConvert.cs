@@ -1,4 +1,3 @@
-using Galvito.Api.Common.Modules.Commom;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;

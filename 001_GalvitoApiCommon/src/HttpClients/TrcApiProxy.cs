@@ -445,14 +445,14 @@ namespace Galvito.Api.Common.HttpClients
         }
 
         /// <summary>
-        /// Slot 33; six strings in positional order, returning a Task.
+        /// Slot 33; the product id, then six strings in positional order, returning a Task.
         /// </summary>
-        public System.Threading.Tasks.Task<Rsp<PageInfo<Galvito.Api.Common.Modules.Design.Bom>>> GetProductBomDetailPageAsync(String value0, String value1, String value2, String value3, String value4, String value5)
+        public System.Threading.Tasks.Task<Rsp<PageInfo<Galvito.Api.Common.Modules.Design.Bom>>> GetProductBomDetailPageAsync(Int32 value0, String value1, String value2, String value3, String value4, String value5, String value6)
         {
             var intercept = this.interceptor;
             var target = this;
             var method = this.methods[33];
-            var arguments = new object[] { value0, value1, value2, value3, value4, value5 };
+            var arguments = new object[] { value0, value1, value2, value3, value4, value5, value6 };
             return ((System.Threading.Tasks.Task<Rsp<PageInfo<Galvito.Api.Common.Modules.Design.Bom>>>)(intercept.Intercept(target, method, arguments)));
         }
 

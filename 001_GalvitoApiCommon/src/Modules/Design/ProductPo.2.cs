@@ -3,11 +3,9 @@ using System.ComponentModel.DataAnnotations;
 
 using WebApiClient;
 using WebApiClient.Attributes;
-using WebApiClient.Extensions.NewtonsoftJson;
 using Newtonsoft.Json;
 
 using Galvito.Api.Common.Response;
-using Galvito.Api.Common.Request;
 
 namespace Galvito.Api.Common.Modules.Design
 {

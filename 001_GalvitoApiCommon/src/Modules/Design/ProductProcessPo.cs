@@ -3,10 +3,8 @@ using System.ComponentModel.DataAnnotations;
 
 using WebApiClient;
 using WebApiClient.Attributes;
-using WebApiClient.Extensions.NewtonsoftJson;
 using Newtonsoft.Json;
 
-using Galvito.Api.Common.Query.Filters;
 
 
 namespace Galvito.Api.Common.Modules.Design
