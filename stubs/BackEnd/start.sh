@@ -17,6 +17,7 @@ dotnet build -nologo -v q BackEnd.csproj
 nohup dotnet bin/Debug/net10.0/BackEnd.dll --port "$port" > .cert/backend.log 2>&1 &
 echo $! > .cert/backend.pid
 for _ in $(seq 1 60); do
+    kill -0 "$(cat .cert/backend.pid)" 2>/dev/null || break
     code=$(curl -s -o /dev/null -w '%{http_code}' --cacert .cert/localhost.pem "https://localhost:$port/so/login" || true)
     if [ "$code" != "000" ]; then
         echo "back-end stand-in on https://localhost:$port (pid $(cat .cert/backend.pid))"
