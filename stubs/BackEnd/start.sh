@@ -6,9 +6,13 @@ cd "$(dirname "$0")"
 port="${BACKEND_PORT:-5443}"
 mkdir -p .cert
 if [ ! -f .cert/localhost.pem ]; then
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost" \
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/O=BackEnd stand-in/CN=localhost" \
         -addext "subjectAltName=DNS:localhost" -keyout .cert/localhost.key -out .cert/localhost.pem 2>/dev/null
 fi
+# 先移除其他检出目录留下的替身证书（同名的证书会让 Mono 校验失败），再信任这一张
+for hash in $(certmgr -list -c Trust | awk '/Subject Name:.*BackEnd stand-in/ { found = 1 } /Unique Hash:/ && found { print $3; found = 0 }'); do
+    certmgr -del -c Trust "$hash" > /dev/null
+done
 cert-sync --quiet --user .cert/localhost.pem
 if [ -f .cert/backend.pid ]; then
     kill "$(cat .cert/backend.pid)" 2>/dev/null || true
