@@ -13,6 +13,11 @@ fi
 for hash in $(certmgr -list -c Trust | awk '/Subject Name:.*BackEnd stand-in/ { found = 1 } /Unique Hash:/ && found { print $3; found = 0 }'); do
     certmgr -del -c Trust "$hash" > /dev/null
 done
+for file in "$HOME"/.config/.mono/new-certs/Trust/*; do
+    if openssl x509 -noout -subject -in "$file" 2>/dev/null | grep -q "BackEnd stand-in"; then
+        rm -f "$file"
+    fi
+done
 cert-sync --quiet --user .cert/localhost.pem
 if [ -f .cert/backend.pid ]; then
     kill "$(cat .cert/backend.pid)" 2>/dev/null || true
