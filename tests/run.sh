@@ -8,7 +8,7 @@ packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages:
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 output=$(mktemp)
 status=0
-xvfb-run -a mono "$runner" tests/GalvitoImport.Tests/bin/Debug/net48/GalvitoImport.Tests.dll 2>&1 | tee "$output" || status=$?
+timeout 900 xvfb-run -a mono "$runner" tests/GalvitoImport.Tests/bin/Debug/net48/GalvitoImport.Tests.dll 2>&1 | tee "$output" || status=$?
 # xunit 的汇总行 "Total: N, Errors: N, Failed: N, Skipped: N" 换成 "N passed, N failed, N skipped"
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$output" |
     awk '{ print "xunit: " ($1 - $2 - $3 - $4) " passed, " ($2 + $3) " failed, " $4 " skipped" }'
