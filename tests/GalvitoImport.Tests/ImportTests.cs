@@ -103,6 +103,20 @@ namespace Galvito.Import.Tests
         }
 
         [Fact]
+        public async Task ClosingTheWindowDuringACheck_CancelsItBeforeTheNextRow()
+        {
+            var form = await OpenSampleAsync();
+            Field<Button>(form, "btnSave").Tag = true;
+
+            Call(form, "MainFrm_FormClosing", null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            var check = (Task)Call(form, "Validate", Field<DataGridView>(form, "table").Rows);
+            await check;
+
+            Assert.Equal("Cancelled", check.GetType().GetProperty("Result").GetValue(check).ToString());
+            Assert.Empty(Field<List<GalvetraMaterialRow>>(form, "materials"));
+        }
+
+        [Fact]
         public async Task UploadAndImportProductionOrder_AreFoundInTheBackEnd()
         {
             var form = await OpenSampleAsync();
