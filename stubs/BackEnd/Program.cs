@@ -3,7 +3,6 @@
 using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using Microsoft.AspNetCore.Mvc;
 
 var builder = WebApplication.CreateBuilder(args);
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
@@ -88,9 +87,11 @@ app.MapMethods("/so/oauth/token", new[] { "GET", "POST" }, async (HttpRequest re
     }
 });
 
-app.MapPost("/so/login", (string? username, string? password) =>
+// 用户名和密码在表单请求体里
+app.MapPost("/so/login", async (HttpRequest request) =>
 {
-    var match = users.Any(u => (string?)u["name"] == username && (string?)u["password"] == password);
+    var form = request.HasFormContentType ? await request.ReadFormAsync() : FormCollection.Empty;
+    var match = users.Any(u => (string?)u["name"] == form["username"] && (string?)u["password"] == form["password"]);
     return Results.Json(new { tag = match ? 0 : 1, message = match ? "登录成功" : "用户名或密码错误" });
 });
 
@@ -189,9 +190,8 @@ app.MapPut("/trc/api/bom/detail/{id:int}/state/{status}", (int id, string status
     return detail == null ? Reply(null) : Ok(true);
 });
 
-// 产品工序：新增时记录在查询参数 Json 里
-Resource("/trc/api/productProcess", "process", false);
-app.MapPost("/trc/api/productProcess", ([FromQuery(Name = "Json")] string record) => Ok(Add("process", JsonNode.Parse(record)!.AsObject())));
+// 产品工序
+Resource("/trc/api/productProcess", "process");
 
 // 文件
 app.MapPost("/api/bas/users/upload_files", async (HttpRequest request) =>
@@ -222,14 +222,11 @@ app.MapGet("/api/bas/files/{name}", (string name) =>
 app.Run();
 
 // 分页、按 id 查询、新增、修改、按 id 数组删除
-void Resource(string prefix, string table, bool withCreate = true)
+void Resource(string prefix, string table)
 {
     app.MapGet(prefix, (HttpRequest request) => Page(table, request, 10));
     app.MapGet(prefix + "/{id:int}", (int id) => Reply(FindBy(table, r => (int?)r["id"] == id)));
-    if (withCreate)
-    {
-        app.MapPost(prefix, async (HttpRequest request) => Ok(Add(table, await Body(request))));
-    }
+    app.MapPost(prefix, async (HttpRequest request) => Ok(Add(table, await Body(request))));
     app.MapPut(prefix + "/{id:int}", async (int id, HttpRequest request) => Reply(Update(table, id, await Body(request))));
     app.MapDelete(prefix, async (HttpRequest request) => Ok(Delete(table, await Ids(request))));
 }

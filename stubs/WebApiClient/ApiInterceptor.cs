@@ -35,7 +35,6 @@ namespace WebApiClient
         private static readonly MethodInfo invokeMethod = typeof(ApiInterceptor).GetMethod("InvokeAsync", BindingFlags.NonPublic | BindingFlags.Instance);
         private readonly HttpApiConfig config;
         private readonly HttpClient client;
-        private readonly Dictionary<string, KeyValuePair<DateTime, object>> cache = new Dictionary<string, KeyValuePair<DateTime, object>>();
 
         public ApiInterceptor(HttpApiConfig config, bool keepCookieContainer)
         {
@@ -77,17 +76,6 @@ namespace WebApiClient
 
         private async Task<TResult> InvokeAsync<TResult>(MethodInfo method, object[] arguments)
         {
-            var cacheAttribute = method.GetCustomAttribute<CacheAttribute>();
-            var cacheKey = method.Name + ":" + string.Join("\n", arguments);
-            lock (cache)
-            {
-                KeyValuePair<DateTime, object> cached;
-                if (cacheAttribute != null && cache.TryGetValue(cacheKey, out cached) && cached.Key > DateTime.Now)
-                {
-                    return (TResult)cached.Value;
-                }
-            }
-
             var cancellation = CancellationToken.None;
             var context = new ApiActionContext() { RequestMessage = CreateRequest(method, arguments, ref cancellation) };
             var filters = config.GlobalFilters
@@ -127,25 +115,20 @@ namespace WebApiClient
                 var body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 result = typeof(TResult) == typeof(string) ? body : config.JsonFormatter.Deserialize(body, typeof(TResult));
             }
-            if (cacheAttribute != null)
-            {
-                lock (cache)
-                {
-                    cache[cacheKey] = new KeyValuePair<DateTime, object>(DateTime.Now.AddMilliseconds(cacheAttribute.Milliseconds), result);
-                }
-            }
             return (TResult)result;
         }
 
         /// <summary>
-        /// 路径参数填入路径，JsonContent 参数作为 json 请求体，文件作为 multipart 文件部分，
-        /// CancellationToken 用于取消，其余简单值和对象的公共属性作为查询参数（null 不写）
+        /// 路径参数填入路径，JsonContent 参数作为 json 请求体，RawJsonContent 参数原样作为 json 请求体，
+        /// FormField 参数作为表单字段，文件作为 multipart 文件部分，CancellationToken 用于取消，
+        /// 其余简单值和对象的公共属性作为查询参数（null 不写）
         /// </summary>
         private HttpRequestMessage CreateRequest(MethodInfo method, object[] arguments, ref CancellationToken cancellation)
         {
             var http = method.GetCustomAttribute<HttpMethodAttribute>();
             var path = http.Path;
             var query = new List<string>();
+            var form = new List<KeyValuePair<string, string>>();
             HttpContent content = null;
             MultipartFormDataContent multipart = null;
             var parameters = method.GetParameters();
@@ -164,6 +147,14 @@ namespace WebApiClient
                 else if (parameters[i].IsDefined(typeof(JsonContentAttribute)))
                 {
                     content = new StringContent(config.JsonFormatter.Serialize(value, config.FormatOptions), Encoding.UTF8, "application/json");
+                }
+                else if (parameters[i].IsDefined(typeof(RawJsonContentAttribute)))
+                {
+                    content = new StringContent((string)value, Encoding.UTF8, "application/json");
+                }
+                else if (parameters[i].IsDefined(typeof(FormFieldAttribute)))
+                {
+                    form.Add(new KeyValuePair<string, string>(name, Convert.ToString(value, CultureInfo.InvariantCulture)));
                 }
                 else if (value is MulitpartFile)
                 {
@@ -184,6 +175,10 @@ namespace WebApiClient
                 }
             }
             var uri = new Uri(config.HttpHost, query.Count == 0 ? path : path + "?" + string.Join("&", query));
+            if (form.Count > 0)
+            {
+                content = new FormUrlEncodedContent(form);
+            }
             return new HttpRequestMessage(http.Method, uri) { Content = multipart ?? content };
         }
 

@@ -79,24 +79,26 @@ namespace WebApiClient
 namespace WebApiClient.Attributes
 {
     /// <summary>
-    /// 同一方法、同样参数的请求在这段时间（毫秒）内直接用上次的结果
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    public class CacheAttribute : Attribute
-    {
-        public CacheAttribute(int milliseconds)
-        {
-            this.Milliseconds = milliseconds;
-        }
-
-        public int Milliseconds { get; private set; }
-    }
-
-    /// <summary>
     /// 参数作为 json 请求体
     /// </summary>
     [AttributeUsage(AttributeTargets.Parameter)]
     public class JsonContentAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// 已经序列化的 json 文本，原样作为请求体
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public class RawJsonContentAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// 参数作为 x-www-form-urlencoded 请求体的一个字段
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public class FormFieldAttribute : Attribute
     {
     }
 

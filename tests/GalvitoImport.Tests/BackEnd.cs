@@ -16,20 +16,32 @@ namespace Galvito.Import.Tests
         public const string User = "admin";
         public const string Password = "admin123";
         private static bool configured;
+        private static UserPo user;
 
         /// <summary>
-        /// 与程序启动时一样：先构造 GlobalConfig，再用 ApiManager 登录
+        /// 与程序启动时一样：先构造 GlobalConfig，再用 ApiManager 登录一次
         /// </summary>
-        public static async Task<UserPo> SignInAsync(string password = Password)
+        public static async Task<UserPo> SignInAsync()
+        {
+            Configure();
+            if (user == null)
+            {
+                user = await ApiManager.instance.Login(User, Password);
+                Config.GetInstance().User = user;
+            }
+            return user;
+        }
+
+        /// <summary>
+        /// 程序启动时构造的 GlobalConfig，指向本机的后端替身
+        /// </summary>
+        public static void Configure()
         {
             if (!configured)
             {
                 new GlobalConfig("localhost:" + (Environment.GetEnvironmentVariable("BACKEND_PORT") ?? "5443"));
                 configured = true;
             }
-            var user = await ApiManager.instance.Login(User, password);
-            Config.GetInstance().User = user;
-            return user;
         }
 
         /// <summary>

@@ -41,6 +41,8 @@ namespace Galvito.Api.Common.HttpClients
             config.FormatOptions.IgnoreNullProperty = true;
             config.FormatOptions.DateTimeFormat = DateTimeFormat.ISO8601;
             var settings = new JsonSerializerSettings();
+            // The converter is added once here, not on every JsonConvert call.
+            settings.Converters.Add(new JsonCustomDoubleConvert<System.Collections.Generic.List<MaterialPo>>());
             // This replaces the process-wide Newtonsoft default settings. It affects every
             // JsonConvert call in the program, not just these clients.
             JsonConvert.DefaultSettings = () =>
@@ -49,7 +51,6 @@ namespace Galvito.Api.Common.HttpClients
                 settings.DateFormatString = "yyyy-MM-ddTHH:mm:ss";
                 settings.NullValueHandling = NullValueHandling.Ignore;
                 settings.StringEscapeHandling = StringEscapeHandling.EscapeNonAscii;
-                settings.Converters.Add(new JsonCustomDoubleConvert<System.Collections.Generic.List<MaterialPo>>());                                
                 return settings;
             };
 
@@ -136,6 +137,9 @@ namespace Galvito.Api.Common.HttpClients
             // TrcApi is resolved only after login, so it stays null until Login has completed
             // once.
             this.TrcApi = HttpApi.Resolve<ITrcApi>();
+            // Logged in once a user came back; clients configured after this use the client
+            // credentials token filter.
+            isLogin = userPo != null;
             return userPo;
         }
     }

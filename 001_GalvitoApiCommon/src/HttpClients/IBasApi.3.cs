@@ -41,13 +41,12 @@ namespace Galvito.Api.Common.HttpClients
         ITask<string> GetToken(TokenPasswordFilter token);
 
         /// <summary>
-        /// Login allows ten seconds, and the Cache attribute reuses the response for ten seconds
-        /// for the same arguments.
+        /// Login allows ten seconds. The user name and password go in the form body, not the
+        /// address, and the response is not cached.
         /// </summary>
         [Timeout(10000)]
-        [Cache(10000)]
         [HttpPost("/so/login")]
-        ITask<string> PostLogin(string username, string password);
+        ITask<string> PostLogin([FormField] string username, [FormField] string password);
 
         #endregion 用户
     }

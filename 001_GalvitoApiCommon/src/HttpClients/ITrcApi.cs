@@ -370,9 +370,9 @@ namespace Galvito.Api.Common.HttpClients
         /// <summary>
         /// 增加工序
         /// </summary>
-        /// <param name="Json">工序</param>
+        /// <param name="Json">工序序列化后的 json，原样作为请求体</param>
         [HttpPost("/trc/api/productProcess"), Timeout(10000)]
-        ITask<Rsp<ProductProcessPo>> CreatProductProcessAsync(string Json);
+        ITask<Rsp<ProductProcessPo>> CreatProductProcessAsync([RawJsonContent] string Json);
 
         /// <summary>
         /// 修改工序

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Linq;
 
 namespace Galvito.Api.Common.HttpClients
 {
@@ -59,9 +60,9 @@ namespace Galvito.Api.Common.HttpClients
             /// <returns>创建后的对象</returns>
             public override T Create(Type objectType)
             {
-                // Always returns default(T), which is null for reference types such as List.
+                // A new, empty instance of the requested type, which the base then fills.
                 log.Info("开始执行默认成交方法");
-                return default(T);
+                return (T)Activator.CreateInstance(objectType);
             }
 
             /// <summary>
@@ -72,8 +73,14 @@ namespace Galvito.Api.Common.HttpClients
             /// <param name="serializer"></param>
             public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
             {
-                // Writing is left to the base class. Digits is not applied here.
-                base.WriteJson(writer, value, serializer);
+                // The value is turned into json by a serializer without this converter, then every
+                // decimal number in it is rounded to Digits places.
+                var token = JToken.FromObject(value, new JsonSerializer() { ContractResolver = serializer.ContractResolver, NullValueHandling = serializer.NullValueHandling });
+                foreach (var number in token.SelectTokens("$..*").Prepend(token).OfType<JValue>().Where(v => v.Type == JTokenType.Float))
+                {
+                    number.Value = Math.Round((double)number, Digits);
+                }
+                token.WriteTo(writer);
             }
 		
 		}
