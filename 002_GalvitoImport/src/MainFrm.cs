@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -147,14 +148,13 @@ namespace Galvito.Import
 
         /// <summary>
         /// Reads the workbook into dataSet and fills both grids through Loading. Any exception,
-        /// including a malformed header value, is only shown in a message box, and rows then keeps
-        /// its previous value.
+        /// including a malformed header value, is shown in a message box and clears rows, so no
+        /// earlier file's rows are offered for import.
         /// </summary>
         private void LoadExcelData(string path)
         {
             try
             {
-                var totalTime = "";
                 Stopwatch stopWatch = new Stopwatch();
                 stopWatch.Start();
                 // FileShare.ReadWrite lets the file be read while another program still has it
@@ -163,10 +163,6 @@ namespace Galvito.Import
                 {
                     using (var reader = ExcelReaderFactory.CreateReader(stream))
                     {
-                        // This time is taken after the reader is created but before AsDataSet, so
-                        // it does not include the sheet parsing. The status line shows it next to
-                        // the full elapsed time.
-                        totalTime = stopWatch.ElapsedMilliseconds.ToString();
                         this.dataSet = reader.AsDataSet(new ExcelDataSetConfiguration()
                         {
                             UseColumnDataType = false,
@@ -174,13 +170,14 @@ namespace Galvito.Import
                         });
                     }
                 }
-                var ms = string.Format("读取完成:耗时({0}ms);行数:{1}", stopWatch.ElapsedMilliseconds, totalTime);
+                var ms = string.Format("读取完成:耗时({0}ms);行数:{1}", stopWatch.ElapsedMilliseconds, dataSet.Tables.Cast<DataTable>().Sum(t => t.Rows.Count));
                 log.Info(ms);
                 this.toolTotalRows.Text = ms;
                 Loading(dataSet.Tables);
             }
             catch (Exception ex)
             {
+                this.rows = null;
                 MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -215,12 +212,16 @@ namespace Galvito.Import
         /// <summary>
         /// Validate2 must run before Validate. Both reset the shared static count, so after
         /// Validate only the material rows with new entries are left in count. All the decisions
-        /// below depend on that value.
+        /// below depend on that value, and on the header result when the header is not clean.
         /// </summary>
         private async Task<bool> Verify(DataRowCollection rows)
         {
-            await Validate2(this.dataGridView2.Rows);
+            var orderResult = await Validate2(this.dataGridView2.Rows);
             var result = await Validate(this.table.Rows);
+            if (orderResult != ImportResult.None)
+            {
+                result = orderResult;
+            }
             log.Info($"Total Material Amount:{this.materials.Count}");
             this.btnSave.Tag = false;
             this.btnSave.Text = "导入标准物料";
@@ -321,12 +322,13 @@ namespace Galvito.Import
         }
 
         /// <summary>
-        /// Tables are handled in workbook order. rows is assigned only when the material sheet is
-        /// present, and LoadFile and the button handlers use that as the signal that a file is
-        /// loaded.
+        /// Tables are handled in workbook order. rows is cleared first and assigned only when the
+        /// material sheet is present, and LoadFile and the button handlers use that as the signal
+        /// that a file is loaded.
         /// </summary>
         private void Loading(DataTableCollection tables)
         {
+            this.rows = null;
             foreach (var item in tables)
             {
                 if (Const.productionOrderMaterial == item.ToString())
@@ -523,7 +525,7 @@ namespace Galvito.Import
                 {
                     color = this.whiteSpaceColor;
                 }
-                this.table.Rows[sheet.Index].Cells[item.Key].Style.BackColor = color;
+                this.dataGridView2.Rows[sheet.Index].Cells[item.Key].Style.BackColor = color;
             }
         }
 
@@ -761,7 +763,7 @@ namespace Galvito.Import
                     result = ImportResult.WithIssues;
                 }
                 this.progressBar1.Value = index;
-                this.toolStripProgress.Text = string.Format("已处理:{0}/总行数:{1}", rows.Count, index + 1);
+                this.toolStripProgress.Text = string.Format("已处理:{0}/总行数:{1}", index + 1, rows.Count);
                 this.toolWarningAmount.ForeColor = System.Drawing.Color.Red;
                 this.toolWarningAmount.Text = warningCount.ToString();
                 this.materials.Add(m);
@@ -870,7 +872,7 @@ namespace Galvito.Import
                     result = ImportResult.WithIssues;
                 }
                 this.progressBar1.Value = index;
-                this.toolStripProgress.Text = string.Format("已处理:{0}/总行数:{1}", rows.Count, index + 1);
+                this.toolStripProgress.Text = string.Format("已处理:{0}/总行数:{1}", index + 1, rows.Count);
                 this.toolWarningAmount.ForeColor = System.Drawing.Color.Red;
                 this.toolWarningAmount.Text = warningCount.ToString();
                 Thread.Sleep(5);

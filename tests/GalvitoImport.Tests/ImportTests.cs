@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -82,6 +84,43 @@ namespace Galvito.Import.Tests
             Assert.False(checkedRows[1].HasError);
             Assert.False(checkedRows[2].Comers.ContainsKey(0));
             Assert.Equal(Replacer.Trimed, checkedRows[2].Replaces[1]);
+        }
+
+        [Fact]
+        public async Task OpeningAWorkbookThatFailsOrHasNoMaterialSheet_LeavesNoRowsToImport()
+        {
+            var orderOnly = Path.GetTempFileName();
+            File.Copy(Sample, orderOnly, true);
+            using (var zip = ZipFile.Open(orderOnly, ZipArchiveMode.Update))
+            {
+                var entry = zip.GetEntry("xl/workbook.xml");
+                string xml;
+                using (var reader = new StreamReader(entry.Open()))
+                {
+                    xml = reader.ReadToEnd();
+                }
+                entry.Delete();
+                using (var writer = new StreamWriter(zip.CreateEntry("xl/workbook.xml").Open()))
+                {
+                    writer.Write(xml.Replace(Const.computeQuantity, "其他"));
+                }
+            }
+            var broken = Path.GetTempFileName();
+            File.WriteAllText(broken, "not a workbook");
+            // 读取失败时的错误框由计时器关掉
+            var closer = new Timer() { Interval = 200 };
+            closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is MainFrm)).ToList().ForEach(f => f.Close());
+
+            var form = await OpenSampleAsync();
+            Call(form, "LoadExcelData", orderOnly);
+            var rowsWithoutMaterialSheet = Field<DataRowCollection>(form, "rows");
+            Call(form, "LoadExcelData", Sample);
+            closer.Start();
+            Call(form, "LoadExcelData", broken);
+            closer.Stop();
+
+            Assert.Null(rowsWithoutMaterialSheet);
+            Assert.Null(Field<DataRowCollection>(form, "rows"));
         }
 
         [Fact]
