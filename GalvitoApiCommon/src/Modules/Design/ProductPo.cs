@@ -1,216 +1,120 @@
 using System;
-using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+using WebApiClient;
+using WebApiClient.Attributes;
+using Newtonsoft.Json;
+
 using Galvito.Api.Common.Response;
 
 namespace Galvito.Api.Common.Modules.Design
 {
     /// <summary>
-    /// A process definition together with its ordered detail steps in items.
+    /// Carries BOM and process links only as codes and a version string; ProductEx adds the full
+    /// BOM detail.
     /// </summary>
-    public class ProcessPo
+    public class ProductPo : BasePo
     {
-        /// siteId (integer, optional),
-        public int? sid {
-            get => _sid;
-            set => _sid = value;
-        }
-        private int? _sid;
-
-        /// id (integer, optional),
-        public int? id {
-            get => _id;
-            set => _id = value;
-        }
-        private int? _id;
-
-        /// 编码
-        public string code {
-            get => _code;
-            set => _code = value;
-        }
-        private string _code;
-
-        /// 说明
-        public string memo {
-            get => _memo;
-            set => _memo = value;
-        }
-        private string _memo;
-
-        public int? ownerUserId {
-            get => _ownerUserId;
-            set => _ownerUserId = value;
-        }
-        private int? _ownerUserId;
-
-        public DateTime? createdTime {
-            get => _createdTime;
-            set => _createdTime = value;
-        }
-        private DateTime? _createdTime;
-
-        public DateTime? updatedTime {
-            get => _updatedTime;
-            set => _updatedTime = value;
-        }
-        private DateTime? _updatedTime;
-
-        /// removed (integer, optional),
-        public int removed {
-            get => _removed;
-            set => _removed = value;
-        }
-        private int _removed;
-
-        public string ownerUserName {
-            get => _ownerUserName;
-            set => _ownerUserName = value;
-        }
-        private string _ownerUserName;
+        /// <summary>
+        /// 产品类型
+        /// </summary>
+        public string categoryCode { get; set; }
 
         /// <summary>
-        /// This is null when the payload has no items, so check it before iterating.
+        /// 产品编码
         /// </summary>
-        public List<ProcessDetailPo> items {
-            get => _items;
-            set => _items = value;
-        }
-        private List<ProcessDetailPo> _items;
-    }
+        public string code { get; set; }
 
-    /// <summary>
-    /// One step of a process. Unlike the other fields, id is not nullable and defaults to 0.
-    /// </summary>
-    public class ProcessDetailPo
-    {
-        public int? sid {
-            get => _sid;
-            set => _sid = value;
-        }
-        private int? _sid;
-
-        public int id {
-            get => _id;
-            set => _id = value;
-        }
-        private int _id;
-
-        public string processCode {
-            get => _processCode;
-            set => _processCode = value;
-        }
-        private string _processCode;
-
-        public string processName {
-            get => _processName;
-            set => _processName = value;
-        }
-        private string _processName;
-
-        /// ordinal (integer, optional)
-        public int? ordinal {
-            get => _ordinal;
-            set => _ordinal = value;
-        }
-        private int? _ordinal;
-
-        /// 说明
-        public string memo {
-            get => _memo;
-            set => _memo = value;
-        }
-        private string _memo;
-
-        /// workHour (integer, optional),
-        public long? workHour {
-            get => _workHour;
-            set => _workHour = value;
-        }
-        private long? _workHour;
-
-        public int? options {
-            get => _options;
-            set => _options = value;
-        }
-        private int? _options;
+        /// <summary>
+        /// 渠道/客户产品编码
+        /// </summary>
+        public String sn { get; set; }
         
-        /// udfs (string, optional)  
-        public string udfs {
-            get => _udfs;
-            set => _udfs = value;
-        }
-        private string _udfs;
-    }   
+        /// <summary>
+        /// The six udf fields are free strings with no validation here.
+        /// </summary>
+        public String udf1 { get; set; }
 
+        public String udf2 { get; set; }
 
-    /// <summary>
-    /// A bill-of-material line. It takes sid from BasePo and declares the other keys as nullable.
-    /// </summary>
-    public class BomDetailMaterial: BasePo
-    {
-        public int? bomDetailId {
-            get => _bomDetailId;
-            set => _bomDetailId = value;
-        }
-        private int? _bomDetailId;
+        public String udf3 { get; set; }
 
-        public int? id {
-            get => _id;
-            set => _id = value;
-        }
-        private int? _id;
+        public String udf4 { get; set; }
 
-        public string materialCode {
-            get => _materialCode;
-            set => _materialCode = value;
-        }
-        private string _materialCode;
+        public String udf5 { get; set; }
 
-        public string materialName {
-            get => _materialName;
-            set => _materialName = value;
-        }
-        private string _materialName;
-
-        public string memo {
-            get => _memo;
-            set => _memo = value;
-        }
-        private string _memo;
-
-        public int? ordinal {
-            get => _ordinal;
-            set => _ordinal = value;
-        }
-        private int? _ordinal;
-
-        public int? parentId {
-            get => _parentId;
-            set => _parentId = value;
-        }
-        private int? _parentId;
-
-        public double? quantity {
-            get => _quantity;
-            set => _quantity = value;
-        }
-        private double? _quantity;
+        public String udf6 { get; set; }
 
         /// <summary>
-        /// Scaled copy of quantity, for example 1.25 becomes 125. It is null when quantity is null,
-        /// and being read-only it still appears when serialized.
+        /// Separate from categoryCode; the two are not checked against each other here.
         /// </summary>
-        public double? quantity_ => quantity * 100.0;
-
-        public double? tolerance {
-            get => _tolerance;
-            set => _tolerance = value;
-        }
-        private double? _tolerance;
+        public String customerCategoryCode { get; set; }
+        
+        /// <summary>
+        /// 启用
+        /// </summary>
+        public int enable { get; set; }
+        
+        /// <summary>
+        /// ID
+        /// </summary>
+        [Required]
+        public int id { get; set; }
+        
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public String memo { get; set; }
+        
+        /// <summary>
+        /// 产品名称
+        /// </summary>
+        [Display(Name = "产品名称")]
+        public String name { get; set; }
+        
+        /// <summary>
+        /// A long, so any fractional price must be scaled by the sender before it is stored.
+        /// </summary>
+        public long price { get; set; }
+        
+        /// <summary>
+        /// 关联BOM编码
+        /// </summary>
+        public String bomCode { get; set; }
 
         /// <summary>
-        /// Tolerance times 1000, for example 0.005 becomes 5. It is null when tolerance is null.
+        /// 关联工序编码
         /// </summary>
-        public double? tolerance_ => tolerance * 1000.0;
+        public String processCode { get; set; }
+        
+        /// <summary>
+        /// Kept as a string like Bom.version, so any matching is textual.
+        /// </summary>
+        public String bomVersion { get; set; }
+
+        /// <summary>
+        /// 产品工序备注
+        /// </summary>
+        public String productProcessMemo { get; set; }
+        
+        /// <summary>
+        /// 规格
+        /// </summary>
+        public String spec { get; set; }
+
+        /// <summary>
+        /// Nullable; null means no standard weight was sent, which is distinct from 0.
+        /// </summary>
+        public Nullable<double> stdWeight { get; set; }
+        
+        /// <summary>
+        /// 默认供应商编码
+        /// </summary>
+        public string supplierCode { get; set; }
+
+        /// <summary>
+        /// 默认供应商名称
+        /// </summary>
+        public string supplierName { get; set; }
     }
 }
