@@ -119,7 +119,6 @@ namespace Galvito.Api.Common.HttpClients
             // formats, global filter and token filter for the given username and password.
             HttpApi.Register<IBasApi>().SetKeepCookieContainer(true).ConfigureHttpApiConfig(configAction);
             HttpApi.Register<ITrcApi>().SetKeepCookieContainer(true).ConfigureHttpApiConfig(configAction);
-            UserPo userPo = null;
             this.BasApi = HttpApi.Resolve<IBasApi>();
             // Any exception from the login request is caught here, so this await never throws. On
             // failure, tag holds the fixed JSON text with tag 2 and the flow still goes on to
@@ -128,12 +127,10 @@ namespace Galvito.Api.Common.HttpClients
             log.Info("PostLogin : " + tag);
             // Runs whatever the login result was. The token filter added in configAction supplies
             // the credentials for this call.
-            var temp = await BasApi.GetUserMeAsync(System.Threading.CancellationToken.None);
-            log.Info(string.Format("GetUserMeAsync() result: {0}", temp));
-            // userPo stays null when the server returns no user, which is the null result promised
+            // userPo is null when the server returns no user, which is the null result promised
             // to the caller.
-            if (temp != null)
-                userPo = temp;
+            var userPo = await BasApi.GetUserMeAsync(System.Threading.CancellationToken.None);
+            log.Info(string.Format("GetUserMeAsync() result: {0}", userPo));
             // TrcApi is resolved only after login, so it stays null until Login has completed
             // once.
             this.TrcApi = HttpApi.Resolve<ITrcApi>();
