@@ -18,12 +18,12 @@ namespace Galvito.Import
         /// <summary>
         /// 值为"物料编码_物料名称"的行
         /// </summary>
-        public const string orderNumber = "订单物料";
+        public const string orderMaterial = "订单物料";
 
         /// <summary>
         /// 值为"数量_单位"的行，读作生产数量
         /// </summary>
-        public const string productCode = "生产数量";
+        public const string productionQuantity = "生产数量";
 
         /// <summary>
         /// 基本完成日期

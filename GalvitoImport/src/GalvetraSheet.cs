@@ -1,7 +1,5 @@
 using App.Text;
 using Galvito.Api.Common.HttpClients;
-using Galvito.Api.Common.Modules.Design;
-using Galvito.Api.Common.Modules.Process;
 using log4net;
 using Newtonsoft.Json;
 using System;
@@ -170,7 +168,6 @@ namespace Galvito.Import
         protected override async Task<bool> ValidateComer()
         {
             _log.Debug(StringTable.GetText147() + this.Order);
-            ProductionOrderPo productionOrder = null;
             // A blank order number makes no backend call and records nothing.
             if (!string.IsNullOrWhiteSpace(Order))
             {
@@ -179,10 +176,6 @@ namespace Galvito.Import
                 {
                     // Key 1 is a fixed key, not a cell index from a config.
                     Comers.Add(1, Comer.NewOne);
-                }
-                else
-                {
-                    productionOrder = rsp.data;
                 }
             }
             // Always true, whether or not the order was found.
@@ -370,9 +363,6 @@ namespace Galvito.Import
             }
             if (Errors.Count > 0)
                 return false;
-
-            if (Errors.Count > 0)
-                return false;
             return true;
         }
 
@@ -406,7 +396,6 @@ namespace Galvito.Import
         protected override async Task<bool> ValidateComer()
         {
             _log.Debug(StringTable.GetText148() + this.MaterialCode);
-            ProductPo product = null;
             // Calls the backend only for a non-blank code. An empty response or empty data marks
             // the code as new.
             if (!string.IsNullOrWhiteSpace(MaterialCode))
@@ -415,10 +404,6 @@ namespace Galvito.Import
                 if (rsp == null || rsp.data == null)
                 {
                     Comers.Add(config.MaterialCode, Comer.NewOne);
-                }
-                else
-                {
-                    product = rsp.data;
                 }
             }
             _log.Info(StringTable.GetText149() + MaterialName);

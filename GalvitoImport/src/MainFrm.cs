@@ -77,7 +77,7 @@ namespace Galvito.Import
 
             this.label2.Text = Application.ProductName;
             this.label2.Font = new Font("X4YH宋体", 18.5f, FontStyle.Bold);
-            btnOpenFile_Click();
+            SetUpGrids();
             var culture = CultureInfo.InstalledUICulture.Name;
             log.Info("MainFrm_Load culture:" + culture);
             MainFrm_Load();
@@ -110,7 +110,7 @@ namespace Galvito.Import
         /// <summary>
         /// One-time grid setup; it does not open a file.
         /// </summary>
-        private void btnOpenFile_Click()
+        private void SetUpGrids()
         {
             btnOpenFile.Enabled = true;
             btnSave.Enabled = false;
@@ -129,7 +129,7 @@ namespace Galvito.Import
             this.dataGridView2.Height = this.panel4.Height + 2;
             this.dataGridView2.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             this.dataGridView2.ColumnHeadersDefaultCellStyle.BackColor = Color.Black;
-            this.dataGridView2.ColumnHeadersDefaultCellStyle.Font = new Font("X4YH宋体", 9.5f, FontStyle.Bold); ;
+            this.dataGridView2.ColumnHeadersDefaultCellStyle.Font = new Font("X4YH宋体", 9.5f, FontStyle.Bold);
             this.dataGridView2.BackgroundColor = Color.White;
             this.table.AllowDrop = false;
             this.table.AllowUserToAddRows = false;
@@ -350,24 +350,24 @@ namespace Galvito.Import
                     foreach (DataRow dr in dataSet.Tables[Const.productionOrderMaterial].Rows)
                     {
                         object[] objss = new object[2];
-                        for (int i2 = 0; i2 < dr.ItemArray.Length; i2++)
+                        for (int i = 0; i < dr.ItemArray.Length; i++)
                         {
-                            log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i2]));
+                            log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i]));
                             // Only spreadsheet columns 1 and 2 (label and value) are copied into
                             // objss[0] and objss[1]; column 0 and everything after column 2 are
                             // dropped.
-                            if (i2 != 0 && i2 > 0 && i2 < 3)
+                            if (i > 0 && i < 3)
                             {
-                                objss[i2 - 1] = dr.ItemArray[i2].ToString().Trim();
+                                objss[i - 1] = dr.ItemArray[i].ToString().Trim();
                             }
                         }
 
-                        // The order-number row is split at its first underscore into two grid
+                        // The order-material row is split at its first underscore into two grid
                         // rows. For example "A100_Widget" gives a code row "A100", and the name
                         // row keeps the text after the underscore, "Widget". If there is no
                         // underscore, IndexOf returns -1, Substring throws, and the load is
                         // aborted through the catch in LoadExcelData.
-                        if (objss[0].ToString() == Const.orderNumber)
+                        if (objss[0].ToString() == Const.orderMaterial)
                         {
                             object[] objss2 = new object[2];
                             objss2[0] = "物料编码";
@@ -378,7 +378,7 @@ namespace Galvito.Import
                             objss[0] = "物料名称";
                             objss[1] = objss[1].ToString().Substring(objss[1].ToString().IndexOf("_") + 1).Trim();
                         }
-                        else if (objss[0].ToString() == Const.productCode)
+                        else if (objss[0].ToString() == Const.productionQuantity)
                         {
                             // Keeps only the text before the first underscore; a value without an
                             // underscore throws just as above.
@@ -429,25 +429,25 @@ namespace Galvito.Import
                     this.table.Columns[2].Width = 170;
                     this.table.Columns[3].Width = 150;
                     this.table.Columns[4].Width = 250;
-                    for (int i3 = 0; i3 < this.table.Columns.Count; i3++)
+                    for (int i = 0; i < this.table.Columns.Count; i++)
                     {
-                        this.table.Columns[i3].SortMode = DataGridViewColumnSortMode.NotSortable;
+                        this.table.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                     }
                     foreach (DataRow dr in dataSet.Tables[Const.computeQuantity].Rows)
                     {
                         // Only slots 0 to 4 are filled, matching the five grid columns.
                         object[] objs = new object[7];
-                        for (int i2 = 0; i2 < dr.ItemArray.Length; i2++)
+                        for (int i = 0; i < dr.ItemArray.Length; i++)
                         {
-                            if (i2 >= 1 && i2 <= 4)
+                            if (i >= 1 && i <= 4)
                             {
-                                log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i2]));
-                                objs[i2 - 1] = dr.ItemArray[i2].ToString().Trim();
+                                log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i]));
+                                objs[i - 1] = dr.ItemArray[i].ToString().Trim();
                             }
-                            else if (i2 == 29)
+                            else if (i == 29)
                             {
-                                log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i2]));
-                                objs[4] = dr.ItemArray[i2].ToString().Trim();
+                                log.Debug(string.Format("dr.ItemArray:{0}", dr.ItemArray[i]));
+                                objs[4] = dr.ItemArray[i].ToString().Trim();
                             }
 
                         }
@@ -461,17 +461,17 @@ namespace Galvito.Import
         /// Clears all highlighting on a header-grid row before it is checked again. Indexes past
         /// the end are ignored.
         /// </summary>
-        private void SelectFaultRow(int index)
+        private void ClearRow(int index)
         {
             log.Debug(string.Format("让第{0}行无故障", index));
             if (index < this.dataGridView2.Rows.Count)
             {
                 this.dataGridView2.Rows[index].DefaultCellStyle.BackColor = Color.Empty;
-                for (int i2 = 0; i2 < this.dataGridView2.Rows[index].Cells.Count; i2++)
+                for (int i = 0; i < this.dataGridView2.Rows[index].Cells.Count; i++)
                 {
-                    this.dataGridView2.Rows[index].Cells[i2].Style.BackColor = Color.Empty;
-                    this.dataGridView2.Rows[index].Cells[i2].Style.ForeColor = Color.Empty;
-                    this.dataGridView2.Rows[index].Cells[i2].Style.Font = null;
+                    this.dataGridView2.Rows[index].Cells[i].Style.BackColor = Color.Empty;
+                    this.dataGridView2.Rows[index].Cells[i].Style.ForeColor = Color.Empty;
+                    this.dataGridView2.Rows[index].Cells[i].Style.Font = null;
                 }
             }
         }
@@ -568,17 +568,17 @@ namespace Galvito.Import
 
         //-------------------------------
 
-        private void MarkFault2(int index)
+        private void ClearRow2(int index)
         {
             log.Debug(string.Format("让第{0}行无故障", index));
             if (index < this.table.Rows.Count)
             {
                 this.table.Rows[index].DefaultCellStyle.BackColor = Color.Empty;
-                for (int i2 = 0; i2 < this.table.Rows[index].Cells.Count; i2++)
+                for (int i = 0; i < this.table.Rows[index].Cells.Count; i++)
                 {
-                    this.table.Rows[index].Cells[i2].Style.BackColor = Color.Empty;
-                    this.table.Rows[index].Cells[i2].Style.ForeColor = Color.Empty;
-                    this.table.Rows[index].Cells[i2].Style.Font = null;
+                    this.table.Rows[index].Cells[i].Style.BackColor = Color.Empty;
+                    this.table.Rows[index].Cells[i].Style.ForeColor = Color.Empty;
+                    this.table.Rows[index].Cells[i].Style.Font = null;
                 }
             }
         }
@@ -679,7 +679,7 @@ namespace Galvito.Import
         {
             log.Debug("");
             log.Info(string.Format("validateRow,index:{0}", index));
-            var sheet = null as GalvetraMaterialRow;
+            GalvetraMaterialRow sheet;
             if (index < this.category.StartIndex)
             {
                 sheet = new GalvetraMaterialRow(index, this.category);
@@ -701,7 +701,7 @@ namespace Galvito.Import
         {
             for (int rowIndex = 0; rowIndex < rows.Count; rowIndex++)
             {
-                MarkFault2(rowIndex);
+                ClearRow2(rowIndex);
             }
             var result = ImportResult.None;
             this.materials.Clear();
@@ -778,7 +778,7 @@ namespace Galvito.Import
         {
             for (int rowIndex = 0; rowIndex < rows.Count; rowIndex++)
             {
-                SelectFaultRow(rowIndex);
+                ClearRow(rowIndex);
             }
             var result = ImportResult.None;
             this.orderMaterialSheet = new GalvetraProductionOrderSheet();
@@ -800,7 +800,7 @@ namespace Galvito.Import
                 ++index;
                 // Header fields are taken by fixed row position and label together. A row whose
                 // label does not match its expected position is left unset. The Quantity field is
-                // read from the row labelled Const.productCode.
+                // read from the row labelled Const.productionQuantity.
                 if (DBNull.Value != row.Cells[0].Value && DBNull.Value != row.Cells[1].Value)
                 {
                     if (index == 0 && row.Cells[0].Value.ToString().Trim() == "销售订单号")
@@ -823,7 +823,7 @@ namespace Galvito.Import
                     {
                         this.orderMaterialSheet.ProductName = row.Cells[1].Value.ToString().Trim();
                     }
-                    else if (index == 5 && row.Cells[0].Value.ToString().Trim() == Const.productCode)
+                    else if (index == 5 && row.Cells[0].Value.ToString().Trim() == Const.productionQuantity)
                     {
                         this.orderMaterialSheet.Quantity = row.Cells[1].Value.ToString().Trim();
                     }
@@ -980,27 +980,27 @@ namespace Galvito.Import
             var rspResult = await RowManager.getInstance().ImportProductionOrder(productionOrderEx);
             log.Info(string.Format("订单保存数据库：{0}", rspResult));
             this.progressBar1.Value = this.materials.Count;
-            var result3 = false;
+            var saved = false;
             // true only if at least one row was uploaded and none failed.
             if (success > 0)
             {
                 if (error == 0)
                 {
                     MessageBox.Show(string.Format("导入成功的总数:{0}条(生产订单和标准物料清单)!", success), "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    result3 = true;
+                    saved = true;
                 }
                 else
                 {
                     MessageBox.Show(string.Format("导入成功的总数:{0}条(生产订单和标准物料清单),有{1}条数据导入失败!", success, error), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    result3 = false;
+                    saved = false;
                 }
             }
             else
             {
                 MessageBox.Show("导入失败,请检查导入的数据!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                result3 = false;
+                saved = false;
             }
-            return result3;
+            return saved;
         }
 
         private async void btnBrowse_Click(object sender, EventArgs e)
